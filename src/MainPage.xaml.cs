@@ -1,0 +1,29 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using FoodFactsAndRecipes.ViewModels;
+
+using FoodFactsAndRecipes.Recipes;
+using System.Net.Http;
+
+using FoodFactsAndRecipes.Recipes.UniversalRecipe;
+
+namespace FoodFactsAndRecipes
+{
+    public partial class MainPage : ContentPage
+    {
+        public MainPage()
+        {
+            InitializeComponent();
+            // The menu items bind NavigationCommand on this view model, passing "1" for Food Facts
+            // and "2" for Recipes.
+            BindingContext = new MasterViewModel();
+
+        }
+
+        private void ToolBar_Clicked(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

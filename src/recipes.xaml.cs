@@ -1,0 +1,109 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+using FoodFactsAndRecipes.Food;
+
+using Newtonsoft.Json;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace FoodFactsAndRecipes
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class recipes : ContentPage
+    {
+        public recipes()
+        {
+            InitializeComponent();
+        }
+
+        async void Handle_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        {
+            try
+            {
+                var i = e.SelectedItem as Recipe;
+                await this.Navigation.PushModalAsync(new mainArticle(i.recipe_id, i.source_url));
+            }
+            catch (Exception)
+            {
+                await this.DisplayAlert("Error", "Currently this audio is not allowed to play", "OK");
+            }
+        }
+
+        public async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
+        {
+            if (string.IsNullOrEmpty(textSearch.Text))
+            {
+                await DisplayAlert("Note", "Please enter some some text", "OK");
+            }
+            else
+            {
+                gridView2.IsVisible = false;
+                // Clearing first keeps earlier results from showing while the new search runs.
+                gridView2.ItemsSource = null;
+                // getGeneralNews is async void and not awaited, so the list shows at once and
+                // fills only when the request completes.
+                this.getGeneralNews(textSearch.Text);
+                gridView2.IsVisible = true;
+            }
+        }
+        public async void getGeneralNews(string query)
+        {
+            try
+            {
+                this.pbar111.IsVisible = true;
+
+                // Escaping keeps spaces and ampersands in the query from breaking the URL; a null
+                // query becomes empty.
+                var restUri = $"http://food2fork.com/api/search?q=" + Uri.EscapeDataString(query ?? string.Empty) + "&key=YOUR_API_KEY";
+                var responsePlayList = await GetUserPlayList1(restUri);
+                // A null response or malformed JSON throws here, as does a missing recipes array
+                // at the loop; the catch below only hides the loading label.
+                var tmpplaylists = JsonConvert.DeserializeObject<RootObject>(responsePlayList);
+                var sourcer = new ObservableCollection<Recipe>();
+
+                foreach (var tmpSA in tmpplaylists.recipes)
+                {
+                    sourcer.Add(
+                        new Recipe()
+                        {
+                            recipe_id = tmpSA.recipe_id,
+                            publisher = tmpSA.publisher,
+                            title = tmpSA.title,
+                            publisher_url = tmpSA.publisher_url,
+                            image_url = tmpSA.image_url,
+                            source_url = tmpSA.source_url,
+                            f2f_url = tmpSA.f2f_url,
+                        });
+                }
+
+                this.gridView2.ItemsSource = sourcer;
+                this.pbar111.IsVisible = false;
+            }
+            catch (Exception)
+            {
+                this.pbar111.IsVisible = false;
+            }
+        }
+        public async Task<string> GetUserPlayList1(string url)
+        {
+            try
+            {
+                HttpClient client = new HttpClient();
+                var uri = url;
+                // Error status codes do not throw, so their body is returned as is; only network
+                // failures reach the catch and yield null.
+                var response = await client.GetAsync(uri);
+                var results = await response.Content.ReadAsStringAsync();
+                return results;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+}
