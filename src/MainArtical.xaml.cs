@@ -1,7 +1,3 @@
-using FoodFactsAndRecipes.Recipes;
-using FoodFactsAndRecipes.Recipes.UniversalRecipe;
-using FoodFactsAndRecipes.ViewModels;
-
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,12 +1,9 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using FoodFactsAndRecipes.ViewModels;
 
-using FoodFactsAndRecipes.Recipes;
 using System.Net.Http;
 
-using FoodFactsAndRecipes.Recipes.UniversalRecipe;
 
 namespace FoodFactsAndRecipes
 {
