@@ -12,8 +12,8 @@ namespace FoodFactsAndRecipes
         public MainPage()
         {
             InitializeComponent();
-            // The menu items bind NavigationCommand on this view model, passing "1" for Food Facts
-            // and "2" for Recipes.
+            // The menu items bind NavigationCommand on this view model, passing "1" for Food Facts,
+            // "2" for Recipes and "3" for Rate Us.
             BindingContext = new MasterViewModel();
 
         }

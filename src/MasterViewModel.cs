@@ -23,8 +23,8 @@ namespace FoodFactsAndRecipes
                     var detail = master.Detail as NavigationPage;
                     // Closes the side menu before pushing, so the new page is visible.
                     master.IsPresented = false;
-                    // Parameter is matched as the strings "1" or "2"; any other value just closes
-                    // the menu.
+                    // Parameter is matched as the strings "1", "2" or "3"; any other value just
+                    // closes the menu.
                     switch (value)
                     {
                         case "1":
@@ -32,6 +32,9 @@ namespace FoodFactsAndRecipes
                             break;
                         case "2":
                             detail.PushAsync(new recipes());
+                            break;
+                        case "3":
+                            detail.PushAsync(new rate());
                             break;
                     }
                 });
