@@ -4,6 +4,7 @@
 // printed, and pages marked platform-enabled as a renderer marks the pages it shows.
 using System;
 using System.IO;
+using System.IO.IsolatedStorage;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -70,6 +71,27 @@ namespace FoodFactsAndRecipes.Host
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
 
+    /// <summary>
+    /// The app's storage (Forms keeps its image cache there), on .NET's isolated storage.
+    /// </summary>
+    class HostStorage : IIsolatedStorageFile
+    {
+        readonly IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication();
+
+        public Task CreateDirectoryAsync(string path) => Task.Run(() => store.CreateDirectory(path));
+
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(store.DirectoryExists(path));
+
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(store.FileExists(path));
+
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(store.GetLastWriteTime(path));
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+            Task.FromResult<Stream>(store.OpenFile(path, mode, access, share));
+    }
+
     class HostTicker : Ticker
     {
         Timer timer;
@@ -119,7 +141,7 @@ namespace FoodFactsAndRecipes.Host
 
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new HttpClient().GetStreamAsync(uri, cancellationToken);
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("The host keeps no app storage.");
+        public IIsolatedStorageFile GetUserStoreForApplication() => new HostStorage();
 
         public void OpenUriAction(Uri uri) => Console.WriteLine($"Open URI: {uri}");
 
