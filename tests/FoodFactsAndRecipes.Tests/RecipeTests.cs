@@ -42,11 +42,13 @@ namespace FoodFactsAndRecipes.Tests
             return (recipes)screen.Detail.CurrentPage;
         }
 
+        static void TapSearch(recipes page) => TestScreen.Tap(page.Descendants().OfType<Image>().Single(i => i.GestureRecognizers.Count > 0));
+
         static List<Recipe> Search(recipes page, string query)
         {
             var list = page.FindByName<ListView>("gridView2");
             page.FindByName<Entry>("textSearch").Text = query;
-            TestScreen.Tap(page.Descendants().OfType<Image>().Single(i => i.GestureRecognizers.Count > 0));
+            TapSearch(page);
             TestScreen.WaitFor(() => list.ItemsSource != null);
             Assert.True(list.IsVisible);
             return ((IEnumerable<Recipe>)list.ItemsSource).ToList();
@@ -58,7 +60,7 @@ namespace FoodFactsAndRecipes.Tests
             using (var screen = new TestScreen())
             {
                 var page = OpenRecipes(screen);
-                TestScreen.Tap(page.Descendants().OfType<Image>().Single(i => i.GestureRecognizers.Count > 0));
+                TapSearch(page);
                 Assert.Contains("Alert: Note: Please enter some some text", screen.Printed);
                 Assert.False(page.FindByName<ListView>("gridView2").IsVisible);
 
