@@ -46,6 +46,13 @@ namespace FoodFactsAndRecipes.Host
             foreach (var element in app.Descendants())
                 MarkShown(element);
             app.DescendantAdded += (sender, e) => MarkShown(e.Element);
+            // A modal page gets the app as parent but is no descendant of it.
+            app.ModalPushed += (sender, e) =>
+            {
+                MarkShown(e.Modal);
+                foreach (var element in e.Modal.Descendants())
+                    MarkShown(element);
+            };
             return app;
         }
 
