@@ -25,8 +25,8 @@ namespace FoodFactsAndRecipes
         }
 
         /// <summary>
-        /// Any failure, including a null response body or missing fields, ends in the empty catch
-        /// and leaves the page partly filled.
+        /// Any failure, including a null response body or missing fields, ends in the catch, which
+        /// tells the user; the page stays partly filled.
         /// </summary>
         public async void getGeneralNews(String query)
         {
@@ -94,18 +94,24 @@ namespace FoodFactsAndRecipes
 
             }
             catch (Exception ex)
-            { }
+            {
+                await DisplayAlert("Error", "Could not load this recipe", "OK");
+            }
         }
 
         public async Task<string> GetUserPlayList1(string url)
         {
             try
             {
-                // A new client per call; it is never disposed.
-                HttpClient client = new HttpClient();
-                var uri = url;
-                HttpResponseMessage response = await client.GetAsync(uri);
-                return await response.Content.ReadAsStringAsync();
+                // A new client per call, disposed with its response once the body is read.
+                using (HttpClient client = new HttpClient())
+                {
+                    var uri = url;
+                    using (HttpResponseMessage response = await client.GetAsync(uri))
+                    {
+                        return await response.Content.ReadAsStringAsync();
+                    }
+                }
             }
             catch (Exception ex)
             {

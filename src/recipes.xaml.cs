@@ -61,7 +61,7 @@ namespace FoodFactsAndRecipes
                 var restUri = $"http://food2fork.com/api/search?q=" + Uri.EscapeDataString(query ?? string.Empty) + "&key=YOUR_API_KEY";
                 var responsePlayList = await GetUserPlayList1(restUri);
                 // A null response or malformed JSON throws here, as does a missing recipes array
-                // at the loop; the catch below only hides the loading label.
+                // at the loop; the catch below hides the loading label and tells the user.
                 var tmpplaylists = JsonConvert.DeserializeObject<RootObject>(responsePlayList);
                 var sourcer = new ObservableCollection<Recipe>();
 
@@ -86,19 +86,24 @@ namespace FoodFactsAndRecipes
             catch (Exception)
             {
                 this.pbar111.IsVisible = false;
+                await DisplayAlert("Error", "Could not load the recipes", "OK");
             }
         }
         public async Task<string> GetUserPlayList1(string url)
         {
             try
             {
-                HttpClient client = new HttpClient();
-                var uri = url;
-                // Error status codes do not throw, so their body is returned as is; only network
-                // failures reach the catch and yield null.
-                var response = await client.GetAsync(uri);
-                var results = await response.Content.ReadAsStringAsync();
-                return results;
+                using (HttpClient client = new HttpClient())
+                {
+                    var uri = url;
+                    // Error status codes do not throw, so their body is returned as is; only network
+                    // failures reach the catch and yield null.
+                    using (var response = await client.GetAsync(uri))
+                    {
+                        var results = await response.Content.ReadAsStringAsync();
+                        return results;
+                    }
+                }
             }
             catch (Exception)
             {
