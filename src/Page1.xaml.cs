@@ -21,19 +21,19 @@ namespace FoodFactsAndRecipes
             InitializeComponent();
             // Not awaited: the constructor returns before the recipe arrives, and the page fills
             // in once the request completes.
-            getGeneralNews(id);
+            loadRecipe(id);
         }
 
         /// <summary>
         /// Any failure, including a null response body or missing fields, ends in the catch, which
         /// tells the user; the page stays partly filled.
         /// </summary>
-        public async void getGeneralNews(String query)
+        public async void loadRecipe(String id)
         {
             try
             {
-                string url = "http://food2fork.com/api/get?key=YOUR_API_KEY&rId=" + query;
-                var str = await GetUserPlayList1(url);
+                string url = "http://food2fork.com/api/get?key=YOUR_API_KEY&rId=" + id;
+                var str = await GetResponseText(url);
                 var b = JsonConvert.DeserializeObject<recipe.RootObject>(str);
                 image1.Source = b.recipe.image_url;
                 titleText.Text = b.recipe.title;
@@ -99,7 +99,7 @@ namespace FoodFactsAndRecipes
             }
         }
 
-        public async Task<string> GetUserPlayList1(string url)
+        public async Task<string> GetResponseText(string url)
         {
             try
             {

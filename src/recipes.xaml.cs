@@ -44,13 +44,13 @@ namespace FoodFactsAndRecipes
                 gridView2.IsVisible = false;
                 // Clearing first keeps earlier results from showing while the new search runs.
                 gridView2.ItemsSource = null;
-                // getGeneralNews is async void and not awaited, so the list shows at once and
+                // searchRecipes is async void and not awaited, so the list shows at once and
                 // fills only when the request completes.
-                this.getGeneralNews(textSearch.Text);
+                this.searchRecipes(textSearch.Text);
                 gridView2.IsVisible = true;
             }
         }
-        public async void getGeneralNews(string query)
+        public async void searchRecipes(string query)
         {
             try
             {
@@ -59,13 +59,13 @@ namespace FoodFactsAndRecipes
                 // Escaping keeps spaces and ampersands in the query from breaking the URL; a null
                 // query becomes empty.
                 var restUri = $"http://food2fork.com/api/search?q=" + Uri.EscapeDataString(query ?? string.Empty) + "&key=YOUR_API_KEY";
-                var responsePlayList = await GetUserPlayList1(restUri);
+                var json = await GetResponseText(restUri);
                 // A null response or malformed JSON throws here, as does a missing recipes array
                 // at the loop; the catch below hides the loading label and tells the user.
-                var tmpplaylists = JsonConvert.DeserializeObject<RootObject>(responsePlayList);
+                var result = JsonConvert.DeserializeObject<RootObject>(json);
                 var sourcer = new ObservableCollection<Recipe>();
 
-                foreach (var tmpSA in tmpplaylists.recipes)
+                foreach (var tmpSA in result.recipes)
                 {
                     sourcer.Add(
                         new Recipe()
@@ -89,7 +89,7 @@ namespace FoodFactsAndRecipes
                 await DisplayAlert("Error", "Could not load the recipes", "OK");
             }
         }
-        public async Task<string> GetUserPlayList1(string url)
+        public async Task<string> GetResponseText(string url)
         {
             try
             {
