@@ -41,20 +41,20 @@ namespace FoodFactsAndRecipes
             }
             else
             {
-                gridView2.IsVisible = false;
+                resultsList.IsVisible = false;
                 // Clearing first keeps earlier results from showing while the new search runs.
-                gridView2.ItemsSource = null;
+                resultsList.ItemsSource = null;
                 // searchRecipes is async void and not awaited, so the list shows at once and
                 // fills only when the request completes.
                 this.searchRecipes(textSearch.Text);
-                gridView2.IsVisible = true;
+                resultsList.IsVisible = true;
             }
         }
         public async void searchRecipes(string query)
         {
             try
             {
-                this.pbar111.IsVisible = true;
+                this.loadingLabel.IsVisible = true;
 
                 // Escaping keeps spaces and ampersands in the query from breaking the URL; a null
                 // query becomes empty.
@@ -80,12 +80,12 @@ namespace FoodFactsAndRecipes
                         });
                 }
 
-                this.gridView2.ItemsSource = sourcer;
-                this.pbar111.IsVisible = false;
+                this.resultsList.ItemsSource = sourcer;
+                this.loadingLabel.IsVisible = false;
             }
             catch (Exception)
             {
-                this.pbar111.IsVisible = false;
+                this.loadingLabel.IsVisible = false;
                 await DisplayAlert("Error", "Could not load the recipes", "OK");
             }
         }

@@ -46,7 +46,7 @@ namespace FoodFactsAndRecipes.Tests
 
         static List<Recipe> Search(recipes page, string query)
         {
-            var list = page.FindByName<ListView>("gridView2");
+            var list = page.FindByName<ListView>("resultsList");
             page.FindByName<Entry>("textSearch").Text = query;
             TapSearch(page);
             TestScreen.WaitFor(() => list.ItemsSource != null);
@@ -62,7 +62,7 @@ namespace FoodFactsAndRecipes.Tests
                 var page = OpenRecipes(screen);
                 TapSearch(page);
                 Assert.Contains("Alert: Note: Please enter some some text", screen.Printed);
-                Assert.False(page.FindByName<ListView>("gridView2").IsVisible);
+                Assert.False(page.FindByName<ListView>("resultsList").IsVisible);
 
                 var found = Search(page, "tomato");
                 Assert.Equal(new[] { "Chicken Tikka Masala", "Tomato Basil Soup", "Guacamole" }, found.Select(r => r.title));
@@ -78,7 +78,7 @@ namespace FoodFactsAndRecipes.Tests
             using (var screen = new TestScreen())
             {
                 var page = OpenRecipes(screen);
-                var list = page.FindByName<ListView>("gridView2");
+                var list = page.FindByName<ListView>("resultsList");
                 list.SelectedItem = Search(page, "lemon roast").Single();
                 TestScreen.WaitFor(() => page.Navigation.ModalStack.Count == 1);
                 var article = (mainArticle)page.Navigation.ModalStack[0];
