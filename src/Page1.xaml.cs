@@ -93,7 +93,7 @@ namespace FoodFactsAndRecipes
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 await DisplayAlert("Error", "Could not load this recipe", "OK");
             }
@@ -106,14 +106,13 @@ namespace FoodFactsAndRecipes
                 // A new client per call, disposed with its response once the body is read.
                 using (HttpClient client = new HttpClient())
                 {
-                    var uri = url;
-                    using (HttpResponseMessage response = await client.GetAsync(uri))
+                    using (HttpResponseMessage response = await client.GetAsync(url))
                     {
                         return await response.Content.ReadAsStringAsync();
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Callers get null on network failure and must cope with it.
                 return null;

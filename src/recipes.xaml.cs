@@ -58,7 +58,7 @@ namespace FoodFactsAndRecipes
 
                 // Escaping keeps spaces and ampersands in the query from breaking the URL; a null
                 // query becomes empty.
-                var restUri = $"http://food2fork.com/api/search?q=" + Uri.EscapeDataString(query ?? string.Empty) + "&key=YOUR_API_KEY";
+                var restUri = "http://food2fork.com/api/search?q=" + Uri.EscapeDataString(query ?? string.Empty) + "&key=YOUR_API_KEY";
                 var json = await GetResponseText(restUri);
                 // A null response or malformed JSON throws here, as does a missing recipes array
                 // at the loop; the catch below hides the loading label and tells the user.
@@ -95,13 +95,11 @@ namespace FoodFactsAndRecipes
             {
                 using (HttpClient client = new HttpClient())
                 {
-                    var uri = url;
                     // Error status codes do not throw, so their body is returned as is; only network
                     // failures reach the catch and yield null.
-                    using (var response = await client.GetAsync(uri))
+                    using (var response = await client.GetAsync(url))
                     {
-                        var results = await response.Content.ReadAsStringAsync();
-                        return results;
+                        return await response.Content.ReadAsStringAsync();
                     }
                 }
             }
