@@ -63,24 +63,24 @@ namespace FoodFactsAndRecipes
                 // A null response or malformed JSON throws here, as does a missing recipes array
                 // at the loop; the catch below hides the loading label and tells the user.
                 var result = JsonConvert.DeserializeObject<RootObject>(json);
-                var sourcer = new ObservableCollection<Recipe>();
+                var source = new ObservableCollection<Recipe>();
 
-                foreach (var tmpSA in result.recipes)
+                foreach (var found in result.recipes)
                 {
-                    sourcer.Add(
+                    source.Add(
                         new Recipe()
                         {
-                            recipe_id = tmpSA.recipe_id,
-                            publisher = tmpSA.publisher,
-                            title = tmpSA.title,
-                            publisher_url = tmpSA.publisher_url,
-                            image_url = tmpSA.image_url,
-                            source_url = tmpSA.source_url,
-                            f2f_url = tmpSA.f2f_url,
+                            recipe_id = found.recipe_id,
+                            publisher = found.publisher,
+                            title = found.title,
+                            publisher_url = found.publisher_url,
+                            image_url = found.image_url,
+                            source_url = found.source_url,
+                            f2f_url = found.f2f_url,
                         });
                 }
 
-                this.resultsList.ItemsSource = sourcer;
+                this.resultsList.ItemsSource = source;
                 this.loadingLabel.IsVisible = false;
             }
             catch (Exception)
